@@ -91,6 +91,7 @@ namespace Quamelor.RalraNia {
         private void GetTextToolStripMenuItemClick(object sender, EventArgs e)
         {
             string outputText = outputWindow.Rtf;
+            Clipboard.SetText(outputText, TextDataFormat.Rtf);
         }
    
         
@@ -118,6 +119,10 @@ namespace Quamelor.RalraNia {
 			hexMenu.MouseHover += new System.EventHandler(this.Menu_MouseHover);
             scrollMenu.MouseHover += new System.EventHandler(this.Menu_MouseHover);
             echoMenu.MouseHover += new System.EventHandler(this.Menu_MouseHover);
+			// Under Mono a drop-down raises MouseHover for its items only while it shows item tool tips.
+			foreach( ToolStripMenuItem menu in new ToolStripMenuItem[] { fileMenu, deviceMenu, portsMenu, transferMenu, optionsMenu, controlsMenu, helpMenu } ) {
+				menu.DropDown.ShowItemToolTips = true;
+			}
 		}
 
 		private void SetUpToolTip()
@@ -612,6 +617,7 @@ namespace Quamelor.RalraNia {
 
         private void FormClosingHandler( object sender, FormClosingEventArgs e ) {
             bool flag = CheckFileTransferInProgress();
+            if( flag ) EndTransfer();
 		}
 
         private void ClearScreenClick(object sender, EventArgs e)
