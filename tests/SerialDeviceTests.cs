@@ -111,6 +111,34 @@ namespace Quamelor.RalraNia.Tests {
 			Assert.AreEqual( "\u0002GAS 12.5\r\n", File.ReadAllText( dialogFileName ) );
 		}
 
+		[Test]
+		public void AReceiveOutlivesADeviceChangeUntilNone() {
+			dialogFileName = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".txt" );
+			Connect();
+			Item( "receiveMenu" ).PerformClick();
+
+			Item( "sensorMenu" ).PerformClick();
+			ClickPort();
+			Send( "O2 20.9\r\n" );
+			WaitFor( () => Find<RichTextBox>( "outputWindow" ).Text.Contains( "O2" ) );
+			Item( "noneMenu" ).PerformClick();
+
+			Assert.IsFalse( Item( "endTransferMenu" ).Enabled );
+			Assert.AreEqual( "O2 20.9\r\n", File.ReadAllText( dialogFileName ) );
+		}
+
+		[Test]
+		public void WithScrollOffTheCaretStaysWhereItWas() {
+			RichTextBox output = Find<RichTextBox>( "outputWindow" );
+			Connect();
+
+			Item( "scrollMenu" ).PerformClick();
+			Send( "CH4 0%\r\n" );
+			WaitFor( () => output.TextLength > 0 );
+
+			Assert.AreEqual( 0, output.SelectionStart );
+		}
+
 		private string Status {
 			get { return ( (StatusStrip) Find<Control>( "statusInfo" ) ).Items["connectedInfo"].Text; }
 		}
