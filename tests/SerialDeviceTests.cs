@@ -34,7 +34,7 @@ namespace Quamelor.RalraNia.Tests {
 
 		[TearDown]
 		public void StopDevice() {
-			if( form.Visible && Status.StartsWith( "Connected" ) ) {
+			if( Status.StartsWith( "Connected" ) ) {
 				ClickPort();
 			}
 			// At the end of its input socat ends and removes the link.
