@@ -6,6 +6,9 @@
  *  - ioctl: a pseudo-terminal refuses the modem-line requests (RTS, DTR) that SerialPort.Open
  *    makes; on Windows those lines are kernel32's. They are kept here, every other call goes on
  *    to the real ioctl.
+ *  - execve: Windows opens a document that is started, such as the manual, with its associated
+ *    program. Mono starts only programs, so the build marks the manual executable, and a file
+ *    started here that is not a program is handed to xdg-open.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
