@@ -295,7 +295,7 @@ namespace Quamelor.RalraNia {
 		}
 
 		private void OutputWindowKeyDown(object sender, KeyEventArgs e) {
-			string CharPressed = GetCharsFromKeys(e.KeyCode, e.Shift, e.Control);
+			string CharPressed = GetCharsFromKeys(e.KeyCode, e.Shift, e.Control && e.Alt);
 			// Keys are dropped while a file is being sent, so typed bytes cannot mix into the file
 			// data.
 			if (_sp.IsOpen && !_sp.IsSendingFile()) {
@@ -384,6 +384,7 @@ namespace Quamelor.RalraNia {
 				}
 				//close; clean up; make display changes
 				_sp.Close();
+				this.transferMenu.Enabled = false;
 				connectedInfo.Text = portNotConnected;
                 // Marks the clicked item while disconnected. The list is rebuilt from scratch on
                 // the next open anyway.
@@ -452,19 +453,17 @@ namespace Quamelor.RalraNia {
 					iRFlamMenu.Checked = false;
                     threeOhFiveMenu.Checked = false;
                     portsMenu.Enabled = false;
-
-					// A transfer is only ended for None. In every branch the port is closed just
-					// below.
-					if( CheckFileTransferInProgress() ) {
-						EndTransfer();
-					}//End if True
 					break;
 
 			}//End switch
 
-			// Any device change disconnects, so the new baud rate only takes effect on the next
-			// connect from the Ports menu.
+			// Any device change ends a transfer and disconnects, so the new baud rate only takes
+			// effect on the next connect from the Ports menu.
+			if( CheckFileTransferInProgress() ) {
+				EndTransfer();
+			}//End if True
 			_sp.Close();
+			this.transferMenu.Enabled = false;
 			connectedInfo.Text = portNotConnected;
 		}
 

@@ -112,16 +112,14 @@ namespace Quamelor.RalraNia.Tests {
 		}
 
 		[Test]
-		public void AReceiveOutlivesADeviceChangeUntilNone() {
+		public void ADeviceChangeEndsAReceive() {
 			dialogFileName = Path.Combine( Path.GetTempPath(), Guid.NewGuid() + ".txt" );
 			Connect();
 			Item( "receiveMenu" ).PerformClick();
-
-			Item( "sensorMenu" ).PerformClick();
-			ClickPort();
 			Send( "O2 20.9\r\n" );
 			WaitFor( () => Find<RichTextBox>( "outputWindow" ).Text.Contains( "O2" ) );
-			Item( "noneMenu" ).PerformClick();
+
+			Item( "sensorMenu" ).PerformClick();
 
 			Assert.IsFalse( Item( "endTransferMenu" ).Enabled );
 			Assert.AreEqual( "O2 20.9\r\n", File.ReadAllText( dialogFileName ) );
