@@ -237,20 +237,20 @@ namespace Quamelor.RalraNia {
 		/// idle.
 		/// </summary>
 		private bool CheckFileTransferInProgress() {
-			bool	bTranferInProgress = false;
+			bool	bTransferInProgress = false;
 			switch(_sp.GetTransferType()) {
 				case SerialDevice.FileTransferType.Send:
-					bTranferInProgress = true;
+					bTransferInProgress = true;
 					break;
 				case SerialDevice.FileTransferType.Receive:
-					bTranferInProgress = true;
+					bTransferInProgress = true;
 					break;
 				case SerialDevice.FileTransferType.None:
 				default:
 					break;
 			}
 
-			return bTranferInProgress;
+			return bTransferInProgress;
 		}//End CheckFileTransferInProgress
 
 		/// <summary>
@@ -326,11 +326,11 @@ namespace Quamelor.RalraNia {
 			//tell the form to get the key event first, then pass it on to the object with focus if requested
 			//the textbox you were typing in
 			this.KeyPreview = true;
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler( this.Form1_KeyDown );
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler( this.MainFormKeyDown );
 		}
 
 
-		private void Form1_KeyDown( object sender, System.Windows.Forms.KeyEventArgs e ) {
+		private void MainFormKeyDown( object sender, System.Windows.Forms.KeyEventArgs e ) {
 			if( e.KeyCode.ToString() == "F1" ) {
 				//show the help cursor and a flag to indicate were in 'help mode' for the next control
 				this.Cursor = Cursors.Help;
