@@ -90,8 +90,7 @@ namespace Quamelor.RalraNia {
         #endregion
         private void GetTextToolStripMenuItemClick(object sender, EventArgs e)
         {
-            string outputText = outputWindow.Rtf;
-            Clipboard.SetText(outputText, TextDataFormat.Rtf);
+            Clipboard.SetText(outputWindow.Rtf, TextDataFormat.Rtf);
         }
    
         
@@ -229,7 +228,7 @@ namespace Quamelor.RalraNia {
 				keyboardState[(int)Keys.Menu] = 0xff;
 			}
 			WinAPI.ToUnicode((uint)keys, 0, keyboardState, buf, 256, 0);
-			return buf.ToString(); ;
+			return buf.ToString();
 		}
 
 		/// <summary>
@@ -311,7 +310,7 @@ namespace Quamelor.RalraNia {
 		private void Menu_MouseHover( object sender, EventArgs e ) {
 			// Help mode is one-shot: only the first item hovered after F1 shows help, and then the
 			// normal cursor returns.
-			if( flagHelp == true ) {
+			if( flagHelp ) {
 				ViewHelp( ((ToolStripMenuItem)sender).Text );
 				flagHelp = false;
 				this.Cursor = Cursors.Default;
@@ -331,7 +330,7 @@ namespace Quamelor.RalraNia {
 
 
 		private void MainFormKeyDown( object sender, System.Windows.Forms.KeyEventArgs e ) {
-			if( e.KeyCode.ToString() == "F1" ) {
+			if( e.KeyCode == Keys.F1 ) {
 				//show the help cursor and a flag to indicate were in 'help mode' for the next control
 				this.Cursor = Cursors.Help;
 				flagHelp = true;
@@ -361,7 +360,7 @@ namespace Quamelor.RalraNia {
                 //loop through the port selection and set the selected to the one we are connecting to
 				foreach( ToolStripMenuItem childItem in portsMenu.DropDownItems ) {
 					//only check the one selected
-					childItem.Checked = ( childItem.Text == item.Text ) ? true : false;
+					childItem.Checked = childItem.Text == item.Text;
 				}//end for each port 
 
                 // The port is opened with the baud rate set by the last DeviceMenuClick. Transfers
@@ -615,8 +614,7 @@ namespace Quamelor.RalraNia {
        
 
         private void FormClosingHandler( object sender, FormClosingEventArgs e ) {
-            bool flag = CheckFileTransferInProgress();
-            if( flag ) EndTransfer();
+            if( CheckFileTransferInProgress() ) EndTransfer();
 		}
 
         private void ClearScreenClick(object sender, EventArgs e)
