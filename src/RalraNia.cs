@@ -16,7 +16,6 @@ namespace Quamelor.RalraNia {
 		private const string		portDisconnect		= "Disconnect";
 		private const string		portNotConnected	= "Not Connected";
 		#endregion
-		#region **** NATIVE METHODS ****
 
 		#region **** PRIVATE MEMBER VARIABLES ****
 		private bool                      flagHelp;
@@ -56,7 +55,6 @@ namespace Quamelor.RalraNia {
         private System.Windows.Forms.ToolStripMenuItem echoMenu;
         private System.Windows.Forms.ToolStripMenuItem getTextToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem clearScreenToolStripMenuItem;
-		#endregion
 		#endregion
 
 		#region **** PUBLIC METHODS ****
